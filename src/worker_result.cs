@@ -7,13 +7,13 @@ namespace Autoinstaller_2008
     /// </summary>
     class worker_result
     {
-        public int res;
+        public LinkState res;
         /// <summary>
         /// Row reference is stored as given; null is not checked.
         /// </summary>
         public ListViewItem it;
 
-        public worker_result(int r, ListViewItem i)
+        public worker_result(LinkState r, ListViewItem i)
         {
             this.res = r;
             this.it = i;
