@@ -126,10 +126,10 @@ namespace Autoinstaller_2008
                             break;
                         }
                     }
-                    // Returning here skips ShowProgress.Stop, the refresh and the summary message
-                    // for every domain.
+                    // Returning here skips the refresh and the summary message for every domain.
                     if (submit_data.Contains("Manual"))
                     {
+                        ShowProgress.Stop();
                         MessageBox.Show("Error");
                         return;
                     }
@@ -147,6 +147,7 @@ namespace Autoinstaller_2008
                     }
                     if (submit_data.Contains("Manual"))
                     {
+                        ShowProgress.Stop();
                         MyMessageBox.Show("Error");
                         return;
                     }
@@ -184,10 +185,10 @@ namespace Autoinstaller_2008
                 return;
             }
             // The offset is stored as a negative value so that MousePosition plus the offset gives
-            // the new window origin. The sender's Left is included because the drag starts on
-            // title labels that are not at x = 0.
+            // the new window origin. The sender's Left and Top are included because the drag starts
+            // on title labels that are not at x = 0, y = 0.
             var xOffset = -e.Location.X - ((Control)sender).Left;
-            var yOffset = -e.Y;
+            var yOffset = -e.Y - ((Control)sender).Top;
             mouseOffset = new Point(xOffset, yOffset);
             isMouseDown = true;
         }
@@ -560,10 +561,8 @@ namespace Autoinstaller_2008
         /// </summary>
         private LinkState check_hash_code(object domain)
         {
-            // The file name is the MD5 field exactly as stored, while the create step writes
-            // MD5.ToUpper(). A lowercase value can therefore be written to one name and looked up
-            // under another.
-            string url_link = "http://" + domain + "/.well-known/pki-validation/" + MD5 + ".txt";
+            // The file is looked up under the name that the create step writes: MD5.ToUpper().
+            string url_link = "http://" + domain + "/.well-known/pki-validation/" + MD5.ToUpper() + ".txt";
             try
             {
                 Program.WriteLine("check_hash_code Find file");
@@ -593,8 +592,8 @@ namespace Autoinstaller_2008
                 string[] s = str.Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries);
                 // The file passes only when its text begins with the SHA1 field and its second
                 // non-empty line equals the fixed host name written by the create step. A file
-                // with only one line makes s[1] throw, and the catch then reports NOT_FOUND.
-                if (str.StartsWith(SHA1) && "comodoca.com".Equals(s[1].Trim()))
+                // with only one line is in the wrong format: FOUND.
+                if (str.StartsWith(SHA1) && s.Length > 1 && "comodoca.com".Equals(s[1].Trim()))
                 {
                     Program.WriteLine("File OK!");
                     return LinkState.VALID;
@@ -706,6 +705,7 @@ namespace Autoinstaller_2008
             catch (Exception ex)
             {
                 Program.WriteLine(ex.GetType() + ". " + ex.Message);
+                ShowProgress.Stop();
                 MyMessageBox.Show("Can't create file. " + ex.Message, false);
                 return;
             }
