@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -151,7 +152,7 @@ namespace Autoinstaller.Tests
                 {
                     var tree = form.Controls.OfType<TreeView>().First();
                     if (Folder != null)
-                        tree.GetType().GetProperty("SelectedPath").SetValue(tree, Folder);
+                        ((FolderBrowserDialog)tree.GetType().GetField("parentDialog", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree)).SelectedPath = Folder;
                     form.Controls.OfType<Button>().First(b => b.Text == (Folder != null ? "OK" : "Cancel")).PerformClick();
                 }
             }
@@ -167,24 +168,40 @@ namespace Autoinstaller.Tests
 
     public static class Ui
     {
+        private static readonly BlockingCollection<Action> tests = new BlockingCollection<Action>();
+        private static readonly Thread ui = StartUi();
+
         /// <summary>
-        /// Runs the test on a thread of its own, as the program's UI thread.
+        /// Runs the test on the one thread that serves as the program's UI thread for all tests
+        /// (WinForms under Mono hands background work back to the thread that it first saw).
         /// </summary>
         public static void Sta(Action test)
         {
             Exception error = null;
-            var thread = new Thread(() =>
+            var done = new ManualResetEventSlim();
+            tests.Add(() =>
             {
                 try { test(); }
                 catch (Exception ex) { error = ex; }
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     form.Dispose();
+                done.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(120000), "the test did not end");
+            Assert.True(done.Wait(120000), "the test did not end");
             if (error != null)
                 throw new Exception(error.Message, error);
+        }
+
+        private static Thread StartUi()
+        {
+            var thread = new Thread(() =>
+            {
+                foreach (Action test in tests.GetConsumingEnumerable())
+                    test();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return thread;
         }
 
         public static T Get<T>(object owner, string field)
