@@ -133,15 +133,21 @@ namespace Autoinstaller.Tests
             {
                 if (!busy && steps.Count > 0 && steps.Peek().Key == form.GetType())
                 {
+                    // Run from the message loop, not inside this tick, so that the timer goes on
+                    // answering the dialogs that the step opens.
                     busy = true;
-                    try { steps.Dequeue().Value(form); }
-                    catch (Exception ex)
+                    Action<Form> step = steps.Dequeue().Value;
+                    form.BeginInvoke((Action)(() =>
                     {
-                        error = error ?? ex;
-                        foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                            open.DialogResult = DialogResult.Abort;
-                    }
-                    busy = false;
+                        try { step(form); }
+                        catch (Exception ex)
+                        {
+                            error = error ?? ex;
+                            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                                open.DialogResult = DialogResult.Abort;
+                        }
+                        busy = false;
+                    }));
                 }
                 else if (form is MyMessageBox && answered.Add(form))
                 {
