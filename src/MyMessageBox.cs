@@ -22,7 +22,7 @@ namespace Autoinstaller_2008
             ClientSize = new Size(420, 170);
             Text = "Certificate Installer";
             var picture = new PictureBox { Image = icon.ToBitmap(), Location = new Point(16, 20), Size = new Size(32, 32), BackColor = Color.Transparent };
-            text = new Label { Text = message, Location = new Point(60, 20), Size = new Size(344, 100), ForeColor = Color.FromArgb(218, 220, 228), BackColor = Color.Transparent };
+            text = new Label { Text = message, Location = new Point(60, 20), Size = new Size(340, 100), ForeColor = Color.FromArgb(218, 220, 228), BackColor = Color.Transparent };
             Controls.Add(picture);
             Controls.Add(text);
             int left = ClientSize.Width - 100 * answers.Length;
@@ -36,9 +36,9 @@ namespace Autoinstaller_2008
                 };
                 button.FlatAppearance.BorderSize = 0;
                 Controls.Add(button);
+                AcceptButton = AcceptButton ?? button;
                 left += 100;
             }
-            AcceptButton = (IButtonControl)Controls[2];
             Region = Program.CreateRegion(Width, Height, 5);
         }
 
