@@ -78,6 +78,13 @@ namespace Autoinstaller.Tests
                     Assert.Equal("Passw0rd", login.pass.Text);
                     Assert.Equal(DialogResult.None, login.DialogResult);
                     Assert.False(Program.exisiting_user);
+
+                    // An unreachable server: its error is shown and the cursor comes back.
+                    Program.URL = "http://localhost:" + Ui.FreePort();
+                    Fill(login, "sample_user", "Passw0rd", "1002");
+                    Assert.Equal(5, dialogs.Messages.Count(m => m.Length > 0));
+                    Assert.Equal(Cursors.Default, login.Cursor);
+                    Assert.Equal(DialogResult.None, login.DialogResult);
                 }
             });
         }
