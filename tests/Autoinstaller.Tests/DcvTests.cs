@@ -129,11 +129,6 @@ namespace Autoinstaller.Tests
             });
         }
 
-        private static void Raise(Control control, string handler, System.EventArgs e)
-        {
-            typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { e });
-        }
-
         private static int Shade(Control control)
         {
             return ((Bitmap)control.BackgroundImage).GetPixel(0, 0).R;
@@ -147,21 +142,21 @@ namespace Autoinstaller.Tests
                 var login = new Login_Form();
                 var button = Ui.Get<MyButton>(login, "button1");
                 var press = new MouseEventArgs(MouseButtons.Left, 1, 10, 4, 0);
-                Raise(button, "OnMouseEnter", press);
+                Ui.Raise(button, "OnMouseEnter", press);
                 Assert.Equal(135, Shade(button));
-                Raise(button, "OnMouseDown", press);
+                Ui.Raise(button, "OnMouseDown", press);
                 Assert.Equal(90, Shade(button));
-                Raise(button, "OnMouseUp", press);
+                Ui.Raise(button, "OnMouseUp", press);
                 Assert.Equal(110, Shade(button));
-                Raise(Ui.Get<Button>(login, "button2"), "OnMouseEnter", press);
+                Ui.Raise(Ui.Get<Button>(login, "button2"), "OnMouseEnter", press);
                 Assert.Equal(205, Shade(Ui.Get<Button>(login, "button2")));
 
                 var dcv = new Complete_DCV_Form("0");
                 foreach (var form in new Form[] { login, dcv })
                 {
                     var title = Ui.Get<Label>(form, form == login ? "label4" : "label5");
-                    Raise(title, "OnMouseDown", press);
-                    Raise(title, "OnMouseMove", press);
+                    Ui.Raise(title, "OnMouseDown", press);
+                    Ui.Raise(title, "OnMouseMove", press);
                     Assert.Equal(new Point(Control.MousePosition.X - 10 - title.Left, Control.MousePosition.Y - 4 - title.Top), form.Location);
                 }
             });

@@ -220,7 +220,15 @@ namespace Autoinstaller.Tests
         /// </summary>
         public static void Click(object owner, string field)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<Control>(owner, field), new object[] { EventArgs.Empty });
+            Raise(Get<Control>(owner, field), "OnClick", EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Raises the control's event through its protected On... method, as the window system would.
+        /// </summary>
+        public static void Raise(Control control, string handler, EventArgs e)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
         }
 
         public static void Call(object owner, string method, params object[] args)
