@@ -563,6 +563,7 @@ namespace Autoinstaller_2008
         {
             // The file is looked up under the name that the create step writes: MD5.ToUpper().
             string url_link = "http://" + domain + "/.well-known/pki-validation/" + MD5.ToUpper() + ".txt";
+            HttpWebResponse httpWebResponse = null;
             try
             {
                 Program.WriteLine("check_hash_code Find file");
@@ -570,7 +571,7 @@ namespace Autoinstaller_2008
                 // A 2000 ms timeout keeps a dead host from blocking the caller for long. This
                 // method also runs on the UI thread from the buttons.
                 httpWebRequest.Timeout = 2000;
-                HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 Stream stream = httpWebResponse.GetResponseStream();
                 String value = null;
                 int count = 0;
@@ -603,6 +604,11 @@ namespace Autoinstaller_2008
             {
                 Program.WriteToLog("There was an error while checking and validating the hash code.\n" + ex.Message + "\n URL: " + url_link);
                 return LinkState.NOT_FOUND;
+            }
+            finally
+            {
+                // A response left open keeps one of the two connections allowed per host.
+                httpWebResponse?.Close();
             }
             return LinkState.FOUND;
         }

@@ -47,8 +47,12 @@ namespace Autoinstaller.Tests
                 Assert.EndsWith("Verification file present.", Status(dcv));
                 Assert.StartsWith("Verification file present but it is not in the correct format.", dialogs.Messages.Single());
                 File.AppendAllText(file, "\ncomodoca.com");
-                Ui.Call(dcv, "button_check_file_click", null, null);
-                Assert.EndsWith("File verification successful.", Status(dcv));
+                // Checked again on the same host: each check must give its connection back.
+                for (int i = 0; i < 3; i++)
+                {
+                    Ui.Call(dcv, "button_check_file_click", null, null);
+                    Assert.EndsWith("File verification successful.", Status(dcv));
+                }
                 Assert.False(Ui.Get<Button>(dcv, "create_and_submit_button").Enabled);
             });
         }

@@ -84,6 +84,7 @@ namespace Autoinstaller.Tests
                     if (File.Exists(file))
                     {
                         byte[] bytes = File.ReadAllBytes(file);
+                        context.Response.ContentLength64 = bytes.Length;
                         context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                     }
                     context.Response.Close();
