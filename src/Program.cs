@@ -19,7 +19,7 @@ namespace Autoinstaller_2008
         public static string URL = ConfigurationManager.AppSettings["URL"];
 
         /// <summary>
-        /// Voucher mode for the sign-in dialog; set by a voucher sign-in and cleared after it.
+        /// Voucher mode for the sign-in dialog; set by the /voucher start and cleared after a voucher sign-in.
         /// </summary>
         public static bool voucher;
         public static bool exisiting_user;
@@ -35,6 +35,7 @@ namespace Autoinstaller_2008
         public static void Main(string[] args)
         {
             Application.EnableVisualStyles();
+            voucher = args.Contains("/voucher");
             if (args.Contains("/remote") && new SSH_Connection_Form().ShowDialog() != DialogResult.OK)
                 return;
             var login = new Login_Form();

@@ -109,8 +109,7 @@ namespace Autoinstaller.Tests
                         Ui.Click(dcv, "button3");
                     }))
                 {
-                    Program.voucher = true;
-                    Program.Main(new string[0]);
+                    Program.Main(new[] { "/voucher" });
                 }
             });
         }
@@ -136,8 +135,7 @@ namespace Autoinstaller.Tests
                         Ui.Click(dcv, "button3");
                     }))
                 {
-                    Program.voucher = true;
-                    Program.Main(new string[0]);
+                    Program.Main(new[] { "/voucher" });
                     Assert.Contains("1001\r\n1002", dialogs.Messages[0]);
                 }
             });
