@@ -161,7 +161,7 @@ namespace Autoinstaller_2008
                 else
                 {
                     Program.WriteToLog("Submit error. Code: " + Response["errorCode"] + ". " + Response["errorMessage"] + "\r\n\r\n");
-                    errormessage += "Domain " + name + ". Error: " + (Response["userMessage"] != null ? Response["userMessage"] : Response["errorMessage"]) + "\r\n\r\n";
+                    errormessage += "Domain " + name + ". Error: " + (Response["userMessage"] != null ? Response["userMessage"] : Uri.UnescapeDataString(Response["errorMessage"].ToString()).Replace('+', ' ')) + "\r\n\r\n";
                     success = false;
                 }
             }
@@ -341,8 +341,8 @@ namespace Autoinstaller_2008
                         else
                             if (t["emailStatus_" + i] != null && t["storedEmail_" + i] != null)
                             {
-                                if (t["storedEmail_" + i].ToString() ==
-                                    "Manual")
+                                if (t["storedEmail_" + i].ToString() == "Manual" ||
+                                    t["storedEmail_" + i].ToString() == "Not selected yet")
                                 {
                                     item.SubItems[1].Text =
                                         "No Domain Control Validation method selected";
@@ -383,7 +383,7 @@ namespace Autoinstaller_2008
             {
                 Program.WriteToLog("Getting DCV details error. Code: " +
                    t["errorCode"] + ". " + t["errorMessage"] + "\r\n\r\n");
-                MyMessageBox.Show("Getting DCV details error. " + t["errorMessage"] +
+                MyMessageBox.Show("Getting DCV details error. " + Uri.UnescapeDataString(t["errorMessage"].ToString()).Replace('+', ' ') +
                    (t["errorCode"].ToString() == "-4" ? " Order " + Form1.sOrder : ""), false);
             }
         }
@@ -393,7 +393,7 @@ namespace Autoinstaller_2008
         /// <summary>
         /// Rebuilds panel1 with one radio button per address in the WHOIS list and in each "levelN"
         /// list for row n (1-based). It also sets the method radio buttons to match the stored
-        /// choice. The stored value must exist, because ToString is called on it.
+        /// choice. A missing stored value selects no method, and the first address is checked.
         /// </summary>
         private bool fillEmails(int n)
         {
@@ -401,7 +401,7 @@ namespace Autoinstaller_2008
             // manual stays true only when the stored value is an email address. The named methods
             // below reset it, so no address is pre-checked for them.
             bool manual = t[tmp] != null;
-            var selected = t[tmp].ToString();
+            var selected = t[tmp]?.ToString();
             bool contains = false;
             if (selected == "Manual")
             {
@@ -630,7 +630,7 @@ namespace Autoinstaller_2008
             else
             {
                 Program.WriteToLog("Error submitting DCV code. Code: " + Response["errorCode"] + ". " + Response["errorMessage"] + "\r\n");
-                MyMessageBox.Show("Error submitting DCV code. " + (Response["userMessage"] != null ? Response["userMessage"] : Response["errorMessage"]), false);
+                MyMessageBox.Show("Error submitting DCV code. " + (Response["userMessage"] != null ? Response["userMessage"] : Uri.UnescapeDataString(Response["errorMessage"].ToString()).Replace('+', ' ')), false);
             }
         }
         #endregion
@@ -681,12 +681,14 @@ namespace Autoinstaller_2008
             }
             if (IIS_Tools.iis_mgr_installed)
             {
-                ServerManager serverManager = new ServerManager();
-                // The IIS site is looked up by a name equal to the domain. If no site has that
-                // name, the user is asked for the root folder.
-                Site site = serverManager.Sites[domain_name];
-                if (site != null)
-                    path = site.Applications["/"].VirtualDirectories["/"].PhysicalPath;
+                using (ServerManager serverManager = new ServerManager())
+                {
+                    // The IIS site is looked up by a name equal to the domain. If no site has that
+                    // name, the user is asked for the root folder.
+                    Site site = serverManager.Sites[domain_name];
+                    if (site != null)
+                        path = site.Applications["/"].VirtualDirectories["/"].PhysicalPath;
+                }
             }
             if (path == "")
             {
@@ -707,6 +709,9 @@ namespace Autoinstaller_2008
                 path += @"\.well-known\pki-validation";
                 if (!Directory.Exists(path))
                     Directory.CreateDirectory(path);
+                // The content must match what check_hash_code expects: the SHA1 field on the first
+                // line, then the fixed host name on the second.
+                File.WriteAllText(path + @"\" + MD5.ToUpper() + ".txt", SHA1 + "\r\ncomodoca.com");
             }
             catch (Exception ex)
             {
@@ -715,9 +720,6 @@ namespace Autoinstaller_2008
                 MyMessageBox.Show("Can't create file. " + ex.Message, false);
                 return;
             }
-            // The content must match what check_hash_code expects: the SHA1 field on the first
-            // line, then the fixed host name on the second.
-            File.WriteAllText(path + @"\" + MD5.ToUpper() + ".txt", SHA1 + "\r\ncomodoca.com");
             // The server is asked to check the file again only when the status text starts with
             // "HTTP". The response is logged and not shown.
             if (domain_names_lv.SelectedItems[0].SubItems[1].Text.StartsWith("HTTP"))
@@ -793,17 +795,22 @@ namespace Autoinstaller_2008
         }
 
         /// <summary>
-        /// Runs off the UI thread and touches the ListViewItem directly. check_hash_code reads only
-        /// the MD5 and SHA1 fields, and the final row text is written in RunWorkerCompleted.
+        /// Runs off the UI thread, so the ListViewItem is read and marked on the list's thread
+        /// through Invoke. check_hash_code reads only the MD5 and SHA1 fields, and the final row
+        /// text is written in RunWorkerCompleted.
         /// </summary>
         private void BackgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
             var item = (ListViewItem)e.Argument;
-            string domain_name = item.SubItems[0].Text;
-            if (domain_name.StartsWith("*."))
-                domain_name = domain_name.Substring(2);
-            item.SubItems[1].Text += " Checking file...";
-            item.ForeColor = Color.YellowGreen;
+            string domain_name = null;
+            domain_names_lv.Invoke((MethodInvoker)delegate
+            {
+                domain_name = item.SubItems[0].Text;
+                if (domain_name.StartsWith("*."))
+                    domain_name = domain_name.Substring(2);
+                item.SubItems[1].Text += " Checking file...";
+                item.ForeColor = Color.YellowGreen;
+            });
             e.Result = new worker_result(check_hash_code(domain_name), item);
 
         }

@@ -106,8 +106,8 @@ namespace Autoinstaller_2008
                 else
                 {
                     pass.Text = "";
-                    // The message comes back form-encoded, so '+' becomes a space.
-                    MyMessageBox.Show(t["errorMessage"].ToString().Replace('+', ' '), false);
+                    // The message comes back form-encoded, so it is unescaped and '+' becomes a space.
+                    MyMessageBox.Show(Uri.UnescapeDataString(t["errorMessage"].ToString()).Replace('+', ' '), false);
                     Program.voucher = false;
                 }
             }

@@ -7,7 +7,7 @@ using System.Xml.Linq;
 
 namespace Microsoft.Web.Administration
 {
-    public class ServerManager
+    public class ServerManager : IDisposable
     {
         public ElementCollection<Site> Sites { get; private set; }
 
@@ -15,6 +15,13 @@ namespace Microsoft.Web.Administration
         {
             var config = XDocument.Load(Environment.ExpandEnvironmentVariables(@"%windir%\system32\inetsrv\config\applicationHost.config"));
             Sites = new ElementCollection<Site>(config.Descendants("site"), "name", e => new Site(e));
+        }
+
+        /// <summary>
+        /// Nothing to release: the file is read whole when the manager is made.
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 

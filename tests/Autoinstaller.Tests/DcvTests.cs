@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -58,6 +59,11 @@ namespace Autoinstaller.Tests
                     Assert.True(Ui.Get<RadioButton>(dcv, "cname_radioButton").Checked);
                     Assert.False(Ui.Get<GroupBox>(dcv, "gB_types").Enabled);
                     Assert.False(Ui.Get<Button>(dcv, "button_submit").Enabled);
+
+                    // A reply without the stored method of a row: no address is chosen, so the first one is.
+                    Ui.Get<Hashtable>(dcv, "t").Remove("storedEmail_2");
+                    Ui.Select(dcv, "www.sample-site.example");
+                    Assert.Equal("hostmaster@sample-site.example", panel.Controls.OfType<RadioButton>().Single(r => r.Checked).Text);
                 }
             });
         }

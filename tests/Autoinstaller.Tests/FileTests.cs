@@ -60,8 +60,17 @@ namespace Autoinstaller.Tests
         [Fact]
         public void Loading_the_list_checks_the_file_of_every_HTTP_hash_row()
         {
-            WithHttpRow(true, (dcv, web, dialogs, file) =>
-                Ui.WaitFor(() => Status(dcv) == "HTTP CSR Hash chosen for Domain Control Validation. Verification file present and has correct format."));
+            // The check runs in a background worker, which must leave the row to the UI thread.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                WithHttpRow(true, (dcv, web, dialogs, file) =>
+                    Ui.WaitFor(() => Status(dcv) == "HTTP CSR Hash chosen for Domain Control Validation. Verification file present and has correct format."));
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
         }
 
         [Fact]
