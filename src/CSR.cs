@@ -10,7 +10,7 @@ namespace Common_Tools
         /// Writes path/.well-known/pki-validation/MD5.txt on the remote server for each path, with
         /// the same two lines as the local create step. False, and logged, on the first error.
         /// </summary>
-        public static bool create_remote_dcv_files(string[] paths, string md5, string sha1)
+        public static bool create_remote_dcv_files(string[] paths, string md5, string sha256)
         {
             try
             {
@@ -18,7 +18,7 @@ namespace Common_Tools
                 {
                     string folder = path + "/.well-known/pki-validation";
                     SshCommand command = Remote_Server_Tools.ssh.RunCommand("mkdir -p " + Remote_Server_Tools.Quote(folder) +
-                        " && printf '%s\\r\\ncomodoca.com' " + Remote_Server_Tools.Quote(sha1) + " > " + Remote_Server_Tools.Quote(folder + "/" + md5 + ".txt"));
+                        " && printf '%s\\r\\ncomodoca.com' " + Remote_Server_Tools.Quote(sha256) + " > " + Remote_Server_Tools.Quote(folder + "/" + md5 + ".txt"));
                     if (command.ExitStatus != 0)
                         throw new Exception(command.Error);
                 }

@@ -17,7 +17,7 @@ namespace Autoinstaller_2008
     public class Complete_DCV_Form : Form
     {
         public string CN = "sample-site.example", state;
-        private string MD5 = "MD5OFCSR", hash_method, SHA1 = "SHA1OFCSR";
+        private string MD5 = "MD5OFCSR", hash_method, SHA256 = "SHA1OFCSR";
         public bool refresh;
         private Point mouseOffset;
         private Boolean isMouseDown;
@@ -52,7 +52,7 @@ namespace Autoinstaller_2008
         private Button create_and_submit_button;
         private Label label1;
         private Label label4;
-        private TextBox tB_sha1;
+        private TextBox tB_sha256;
         private TextBox tB_md5;
         private Button create_file_button;
         private Button button_submit_for_all;
@@ -257,10 +257,8 @@ namespace Autoinstaller_2008
             if ("0".Equals(t["errorCode"]))
             {
                 tB_md5.Text = (MD5 = t["MD5"].ToString().Trim(new[] {'\r', '\n', ' '}));
-                // The SHA1 field is filled from the "SHA256" key, so the label shows SHA256 while
-                // the field keeps its old name. Trim removes CR, LF and spaces that the response
-                // may carry.
-                tB_sha1.Text = (SHA1 = t["SHA256"].ToString().Trim(new[] {'\r', '\n', ' '}));
+                // Trim removes CR, LF and spaces that the response may carry.
+                tB_sha256.Text = (SHA256 = t["SHA256"].ToString().Trim(new[] {'\r', '\n', ' '}));
                 // A single-domain order answers with unsuffixed keys ("domainName"). A
                 // multi-domain order answers with keys numbered from 1 ("domainName_1",
                 // "domainName_2", ...). Every later lookup picks the key form from this flag.
@@ -591,10 +589,10 @@ namespace Autoinstaller_2008
                 var str = sb.ToString().Trim();
                 Program.WriteLine(url_link + "\r\n" + str);
                 string[] s = str.Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries);
-                // The file passes only when its text begins with the SHA1 field and its second
+                // The file passes only when its text begins with the SHA256 field and its second
                 // non-empty line equals the fixed host name written by the create step. A file
                 // with only one line is in the wrong format: FOUND.
-                if (str.StartsWith(SHA1) && s.Length > 1 && "comodoca.com".Equals(s[1].Trim()))
+                if (str.StartsWith(SHA256) && s.Length > 1 && "comodoca.com".Equals(s[1].Trim()))
                 {
                     Program.WriteLine("File OK!");
                     return LinkState.VALID;
@@ -663,7 +661,7 @@ namespace Autoinstaller_2008
                 // user temp directory. "*." becomes "STAR." because "*" cannot be used in a path.
                 if (path == null)
                     path = (Remote_Server_Tools.linux_user_temp_dir + domain_names_lv.SelectedItems[0].SubItems[0].Text + "/dcv").Replace("*.", "STAR.");
-                if (CSR.create_remote_dcv_files(new[] { path }, MD5.ToUpper(), SHA1))
+                if (CSR.create_remote_dcv_files(new[] { path }, MD5.ToUpper(), SHA256))
                 {
                     ShowProgress.Stop();
                     MyMessageBox.Show("Verification file created " + path + "/" + MD5.ToUpper() + ".txt", true);
@@ -709,9 +707,9 @@ namespace Autoinstaller_2008
                 path += @"\.well-known\pki-validation";
                 if (!Directory.Exists(path))
                     Directory.CreateDirectory(path);
-                // The content must match what check_hash_code expects: the SHA1 field on the first
+                // The content must match what check_hash_code expects: the SHA256 field on the first
                 // line, then the fixed host name on the second.
-                File.WriteAllText(path + @"\" + MD5.ToUpper() + ".txt", SHA1 + "\r\ncomodoca.com");
+                File.WriteAllText(path + @"\" + MD5.ToUpper() + ".txt", SHA256 + "\r\ncomodoca.com");
             }
             catch (Exception ex)
             {
@@ -796,7 +794,7 @@ namespace Autoinstaller_2008
 
         /// <summary>
         /// Runs off the UI thread, so the ListViewItem is read and marked on the list's thread
-        /// through Invoke. check_hash_code reads only the MD5 and SHA1 fields, and the final row
+        /// through Invoke. check_hash_code reads only the MD5 and SHA256 fields, and the final row
         /// text is written in RunWorkerCompleted.
         /// </summary>
         private void BackgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
@@ -883,7 +881,7 @@ namespace Autoinstaller_2008
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Complete_DCV_Form));
             this.gB_Alternative = new System.Windows.Forms.GroupBox();
             this.tB_md5 = new System.Windows.Forms.TextBox();
-            this.tB_sha1 = new System.Windows.Forms.TextBox();
+            this.tB_sha256 = new System.Windows.Forms.TextBox();
             this.label4 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.radioButton3 = new System.Windows.Forms.RadioButton();
@@ -922,7 +920,7 @@ namespace Autoinstaller_2008
             // 
             this.gB_Alternative.BackColor = System.Drawing.Color.Transparent;
             this.gB_Alternative.Controls.Add(this.tB_md5);
-            this.gB_Alternative.Controls.Add(this.tB_sha1);
+            this.gB_Alternative.Controls.Add(this.tB_sha256);
             this.gB_Alternative.Controls.Add(this.label4);
             this.gB_Alternative.Controls.Add(this.label1);
             this.gB_Alternative.Controls.Add(this.radioButton3);
@@ -948,16 +946,16 @@ namespace Autoinstaller_2008
             this.tB_md5.Size = new System.Drawing.Size(291, 13);
             this.tB_md5.TabIndex = 7;
             // 
-            // tB_sha1
+            // tB_sha256
             // 
-            this.tB_sha1.BackColor = System.Drawing.Color.White;
-            this.tB_sha1.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.tB_sha1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.tB_sha1.Location = new System.Drawing.Point(79, 127);
-            this.tB_sha1.Name = "tB_sha1";
-            this.tB_sha1.ReadOnly = true;
-            this.tB_sha1.Size = new System.Drawing.Size(485, 13);
-            this.tB_sha1.TabIndex = 7;
+            this.tB_sha256.BackColor = System.Drawing.Color.White;
+            this.tB_sha256.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.tB_sha256.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tB_sha256.Location = new System.Drawing.Point(79, 127);
+            this.tB_sha256.Name = "tB_sha256";
+            this.tB_sha256.ReadOnly = true;
+            this.tB_sha256.Size = new System.Drawing.Size(485, 13);
+            this.tB_sha256.TabIndex = 7;
             // 
             // label4
             // 

@@ -20,7 +20,7 @@ namespace Autoinstaller.Tests
                     var dcv = Ui.OpenDcv("sample_user", "Passw0rd", "1001");
                     Assert.Equal(new[] { "localhost:8091 | No Domain Control Validation method selected" }, Ui.Rows(dcv));
                     Assert.Equal("faae2618858b0a3a444d7c802230c705", Ui.Get<TextBox>(dcv, "tB_md5").Text);
-                    Assert.Equal("06b14118f908f4c158ed11345929f913ee1078e5816319067ae942e8ccb7beb6", Ui.Get<TextBox>(dcv, "tB_sha1").Text);
+                    Assert.Equal("06b14118f908f4c158ed11345929f913ee1078e5816319067ae942e8ccb7beb6", Ui.Get<TextBox>(dcv, "tB_sha256").Text);
 
                     dcv = Ui.OpenDcv("sample_user", "Passw0rd", "1002");
                     Assert.Equal(new[] { "Email validation chosen for Domain Control Validation", "Validated" },
