@@ -395,11 +395,11 @@ namespace Autoinstaller_2008
         /// </summary>
         private bool fillEmails(int n)
         {
-            String tmp = multi ? "storedEmail_" + n : "storedEmail";
+            String reply_key = multi ? "storedEmail_" + n : "storedEmail";
             // manual stays true only when the stored value is an email address. The named methods
             // below reset it, so no address is pre-checked for them.
-            bool manual = t[tmp] != null;
-            var selected = t[tmp]?.ToString();
+            bool manual = t[reply_key] != null;
+            var selected = t[reply_key]?.ToString();
             bool contains = false;
             if (selected == "Manual")
             {
@@ -430,7 +430,7 @@ namespace Autoinstaller_2008
             panel1.Controls.Clear();
 
             int i = 0;
-            tmp = multi ? ("whois_" + n) : "whois";
+            reply_key = multi ? ("whois_" + n) : "whois";
             var label = new Label();
             label.Text = "Registered Email Addresses (from WHOIS)";
             label.AutoSize = true;
@@ -440,7 +440,7 @@ namespace Autoinstaller_2008
             label.Top = (i++) * 20;
             label.Font = new Font(label.Font, FontStyle.Bold);
             panel1.Controls.Add(label);
-            string[] mails = t[tmp].ToString().Split(new[] {','});
+            string[] mails = t[reply_key].ToString().Split(new[] {','});
             foreach (string mail in mails)
             {
                 if (mail.Length != 0)
@@ -740,7 +740,7 @@ namespace Autoinstaller_2008
             var item = domain_names_lv.SelectedItems[0];
             // For the message below, the row position selects the domain key. This works only
             // while list order matches the server numbering.
-            String tmp = multi ? "domainName_" + (item.Index + 1) : "domainName";
+            String domain_key = multi ? "domainName_" + (item.Index + 1) : "domainName";
             string domain_name = item.SubItems[0].Text;
             if (domain_name.StartsWith("*."))
                 domain_name = domain_name.Substring(2);
@@ -763,7 +763,7 @@ namespace Autoinstaller_2008
                         item.SubItems[1].Text = hash_method + " chosen for Domain Control Validation. Verification file present.";
                         item.ForeColor = Color.SeaGreen;
                     }
-                    MyMessageBox.Show("Verification file present but it is not in the correct format. Please replace the verification file for " + t[tmp] + " in order to complete Domain Control Validation. ", false);
+                    MyMessageBox.Show("Verification file present but it is not in the correct format. Please replace the verification file for " + t[domain_key] + " in order to complete Domain Control Validation. ", false);
                 }
                 else
                     if (res == LinkState.VALID)
@@ -815,26 +815,26 @@ namespace Autoinstaller_2008
 
         private void BackgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            var item = ((worker_result)e.Result).it;
+            var item = ((worker_result)e.Result).item;
             // The key is rebuilt from the row's current index, so the list must not be reloaded in
             // a different order while a check is still running.
-            String tmp = multi ? "storedEmail_" + (item.Index + 1) : "storedEmail";
+            String stored_key = multi ? "storedEmail_" + (item.Index + 1) : "storedEmail";
             var res = ((worker_result)e.Result).res;
             if (res == LinkState.NOT_FOUND)
             {
-                item.SubItems[1].Text = t[tmp] + " chosen for Domain Control Validation. Verification file not found.";
+                item.SubItems[1].Text = t[stored_key] + " chosen for Domain Control Validation. Verification file not found.";
                 item.ForeColor = Color.DarkOrange;
             }
             else
                 if (res == LinkState.FOUND)
                 {
-                    item.SubItems[1].Text = t[tmp] + " chosen for Domain Control Validation. Verification file present.";
+                    item.SubItems[1].Text = t[stored_key] + " chosen for Domain Control Validation. Verification file present.";
                     item.ForeColor = Color.SeaGreen;
                 }
                 else
                     if (res == LinkState.VALID)
                     {
-                        item.SubItems[1].Text = t[tmp] + " chosen for Domain Control Validation. Verification file present and has correct format.";
+                        item.SubItems[1].Text = t[stored_key] + " chosen for Domain Control Validation. Verification file present and has correct format.";
                         item.ForeColor = Color.SeaGreen;
                     }
             item.SubItems[1].Tag = res;

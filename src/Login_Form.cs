@@ -203,7 +203,7 @@ namespace Autoinstaller_2008
             }
         }
 
-        private void Form1_MouseMove(object sender, MouseEventArgs e)
+        private void Login_Form_MouseMove(object sender, MouseEventArgs e)
         {
             if (isMouseDown)
             {
@@ -213,7 +213,7 @@ namespace Autoinstaller_2008
             }
         }
 
-        private void Form1_MouseUp(object sender, MouseEventArgs e)
+        private void Login_Form_MouseUp(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -474,8 +474,8 @@ namespace Autoinstaller_2008
             this.label4.Text = "Certificate Installer - Login     ";
             this.label4.TextAlign = ContentAlignment.MiddleRight;
             this.label4.MouseDown += new MouseEventHandler(this.Login_Form_MouseDown);
-            this.label4.MouseMove += new MouseEventHandler(this.Form1_MouseMove);
-            this.label4.MouseUp += new MouseEventHandler(this.Form1_MouseUp);
+            this.label4.MouseMove += new MouseEventHandler(this.Login_Form_MouseMove);
+            this.label4.MouseUp += new MouseEventHandler(this.Login_Form_MouseUp);
             // 
             // button1
             // 

@@ -11,12 +11,12 @@ namespace Autoinstaller_2008
         /// <summary>
         /// Row reference is stored as given; null is not checked.
         /// </summary>
-        public ListViewItem it;
+        public ListViewItem item;
 
-        public worker_result(LinkState r, ListViewItem i)
+        public worker_result(LinkState res, ListViewItem item)
         {
-            this.res = r;
-            this.it = i;
+            this.res = res;
+            this.item = item;
         }
     }
 }
