@@ -447,7 +447,7 @@ namespace Autoinstaller_2008
                 {
                     var radio = new RadioButton();
                     if (manual)
-                        if (((multi ? t["storedEmail_" + n] : t["storedEmail"]).ToString()) == mail)
+                        if (selected == mail)
                         {
                             radio.Checked = true;
                             type_email.Checked = true;
@@ -546,7 +546,7 @@ namespace Autoinstaller_2008
             // A file-check result stored in the status sub-item's Tag takes precedence. Once the
             // file is VALID there is nothing left to create.
             if (item.SubItems.Count > 1 && item.SubItems[1].Tag != null)
-                create_and_submit_button.Enabled = (int)item.SubItems[1].Tag != (int)LinkState.VALID;
+                create_and_submit_button.Enabled = (LinkState)item.SubItems[1].Tag != LinkState.VALID;
             button_check_file.Enabled = item.SubItems[1].Text.Contains("HTTP");
         }
         #endregion
@@ -571,7 +571,6 @@ namespace Autoinstaller_2008
                 httpWebRequest.Timeout = 2000;
                 httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 Stream stream = httpWebResponse.GetResponseStream();
-                String value = null;
                 int count = 0;
                 byte[] buf8 = new byte[4096];
                 var sb = new StringBuilder();
@@ -582,8 +581,7 @@ namespace Autoinstaller_2008
                     {
                         // ASCII decoding is enough because the expected content is a hex hash and
                         // a host name.
-                        value = Encoding.ASCII.GetString(buf8, 0, count);
-                        sb.Append(value);
+                        sb.Append(Encoding.ASCII.GetString(buf8, 0, count));
                     }
                 } while (count > 0);
                 var str = sb.ToString().Trim();

@@ -57,7 +57,7 @@ namespace Autoinstaller_2008
             // Program.voucher.
             if (!order.Visible)
             {
-                if (login.Text.Trim().Length == 0)
+                if (login.Text.Length == 0)
                 {
                     MyMessageBox.Show("Voucher Code is missing.", false);
                     return;
